@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Runtime.Serialization;
-using AlneViaInterop;
+using CTSoftInterop;
 using MotorGrid.Properties;
 
 namespace MotorGrid
@@ -13,7 +13,7 @@ namespace MotorGrid
 	[Serializable()]
 	public class LocalException : System.ApplicationException
 	{
-		private AlneViaInterop.ParamResult m_param_result=ParamResult.error;
+		private CTSoftInterop.ParamResult m_param_result=ParamResult.error;
 
 		public LocalException():base()
 		{}

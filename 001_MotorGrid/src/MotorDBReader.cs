@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using AlneViaInterop;
+using CTSoftInterop;
 using System.IO;
 using System.Globalization;
 using System.Windows.Forms;
-using AlneViaQuickSetup;
+using CTSoftQuickSetup;
 using System.Diagnostics;
 
 namespace MotorGrid

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Diagnostics;
-using AlneVia.QuickSetup;
+using CTSoftQuickSetup;
 
 namespace References
 {

@@ -3,7 +3,7 @@ namespace References
 	using System;
 	using System.Diagnostics;
 	using System.Runtime.Serialization;
-	using AlneViaInterop;
+	using CTSoftInterop;
 
 	[Serializable()]
 	public class LocalException : System.ApplicationException

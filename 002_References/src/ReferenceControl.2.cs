@@ -1,4 +1,4 @@
-using AlneVia.Quick_Setup;
+using CTSoftQuickSetup;
 namespace References
 {
     public delegate void ChangeReferenceInput();
