@@ -261,17 +261,20 @@ namespace MotorGrid
 				switch( type )
 				{
 				case "resolver":
+					((ClosedLoopMotor)motor).Feedback = new Resolver();
 					((Resolver)((ClosedLoopMotor)motor).Feedback).Lines = (Resolver.equivLines)getIntEl( encData, "EqLines" );
 					((Resolver)((ClosedLoopMotor)motor).Feedback).Excitation = (Resolver.excitations)getIntEl( encData, "Excite" );
 					((Resolver)((ClosedLoopMotor)motor).Feedback).Pole = (Resolver.poles)getIntEl( encData, "poles" );
 					break;
 				case "abServo":
+					((ClosedLoopMotor)motor).Feedback = new ABServo();
 					((ABServo)((ClosedLoopMotor)motor).Feedback).Lines = getIntEl( encData, "Lines" );
 					((ABServo)((ClosedLoopMotor)motor).Feedback).SupplyVolts = getIntEl( encData, "Vs" );
 					break;
 				// Any unrecognised encoder type is read as an AB device.
 				case "ab":
 				default:
+					((ClosedLoopMotor)motor).Feedback = new AB();
 					((AB)((ClosedLoopMotor)motor).Feedback).Lines = getIntEl( encData, "Lines" );
 					((AB)((ClosedLoopMotor)motor).Feedback).SupplyVolts = getIntEl( encData, "Vs" );
 					break;
@@ -383,9 +386,9 @@ namespace MotorGrid
 							break;
 						case "Resolver":
 							type.Value = "resolver";
-							makeEl( encData, "Excite", ((Resolver)fb).Excitation.ToString() );
-							makeEl( encData, "EqLines", ((Resolver)fb).Lines.ToString() );
-							makeEl( encData, "poles", ((Resolver)fb).Pole.ToString() );
+							makeEl( encData, "Excite", ((Resolver)fb).Excitation.ToString( "d" ) );
+							makeEl( encData, "EqLines", ((Resolver)fb).Lines.ToString( "d" ) );
+							makeEl( encData, "poles", ((Resolver)fb).Pole.ToString( "d" ) );
 							break;
 						default:
 							type.Value = "Unknown";
@@ -535,9 +538,9 @@ namespace MotorGrid
 							switch( fbType )
 							{
 							case "Resolver":
-								setEl( encData, "Excite", ((Resolver)fb).Excitation.ToString() );
-								setEl( encData, "EqLines", ((Resolver)fb).Lines.ToString() );
-								setEl( encData, "poles", ((Resolver)fb).Pole.ToString() );
+								setEl( encData, "Excite", ((Resolver)fb).Excitation.ToString( "d" ) );
+								setEl( encData, "EqLines", ((Resolver)fb).Lines.ToString( "d" ) );
+								setEl( encData, "poles", ((Resolver)fb).Pole.ToString( "d" ) );
 								break;
 							case "ABServo":
 								setEl( encData, "Lines", ((ABServo)fb).Lines.ToString() );
@@ -744,7 +747,7 @@ namespace MotorGrid
 
 			XmlNodeList motors = oldDatabase.SelectNodes( "//Motor" );
 			// Every motor already in memory is discarded before the old records are converted.
-			mMotorData.DocumentElement.RemoveAll();
+			mMotorData.DocumentElement.InnerXml = "";
 			bool isServo = false;
 			uint keyi = 0;
 

@@ -1,0 +1,50 @@
+// Stand-in for the host program: starts one page as the host does.
+// Usage: ToolHost.exe MotorGrid|References DRIVE_FILE
+using System;
+using System.IO;
+using System.Windows.Forms;
+using CTSoftInterop;
+using CTSoftQuickSetup;
+
+namespace ToolHost
+{
+    public static class Program
+    {
+        [STAThread]
+        public static int Main(string[] args)
+        {
+            if (args.Length != 2)
+            {
+                Console.Error.WriteLine("usage: ToolHost.exe MotorGrid|References DRIVE_FILE");
+                return 2;
+            }
+            StandInDrive drive = new StandInDrive(args[1]);
+            ICTSoftTool tool = CreatePage(args[0]);
+            StandInApplication app = new StandInApplication(Path.GetDirectoryName(tool.GetType().Assembly.Location),
+                Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "ToolHost"));
+            ToolForm form = Start(tool, app, drive);
+            Application.Run(form);
+            drive.Save();
+            return 0;
+        }
+
+        public static ICTSoftTool CreatePage(string name)
+        {
+            switch (name)
+            {
+                case "MotorGrid": return new MotorGrid.SearchGrid();
+            }
+            throw new ArgumentException("unknown page " + name);
+        }
+
+        /// <summary>Joins a page to the host as the host does and returns its tool form, not yet shown.</summary>
+        public static ToolForm Start(ICTSoftTool tool, ICTSoftApplication app, ICTSoftDrive drive)
+        {
+            tool.Initialise(app, drive);
+            ToolForm form = new ToolForm(tool);
+            tool.ToolForm = form;
+            ((IQSEvents)tool).ToolShown();
+            return form;
+        }
+    }
+}
