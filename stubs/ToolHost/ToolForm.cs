@@ -49,9 +49,9 @@ namespace ToolHost
         public bool NextEnabled { set { m_next.Enabled = value; } }
         public bool WizardMode { set { m_back.Visible = m_next.Visible = value; } }
 
-        public Button BackButton { get { return m_back; } }
-        public Button NextButton { get { return m_next; } }
-        public Button OKButton { get { return m_ok; } }
-        public Button HelpButton { get { return m_help; } }
+        public Button ButtonBack { get { return m_back; } }
+        public Button ButtonNext { get { return m_next; } }
+        public Button ButtonOK { get { return m_ok; } }
+        public Button ButtonHelp { get { return m_help; } }
     }
 }
