@@ -480,7 +480,7 @@ namespace References
 			{
 				// The three accepted types are the same three that each helper renders. Any other
 				// type, or an Undefined reference, makes the settings invalid.
-				if (m_encoder_reference == EncoderReference.Undefined ||
+				if (m_encoder_reference == EncoderReference.none ||
 				    !(m_encoder_type == EncoderType.Ab ||
 				      m_encoder_type == EncoderType.Fd ||
 				      m_encoder_type == EncoderType.Fr))

@@ -788,13 +788,13 @@ namespace References
             bool direction_polarity = false;
             Read(13,6,ref direction_polarity);
 
-            DirectionPolarity = direction_polarity ? DirectionPolarity.inverted : DirectionPolarity.normal;
+            DirectionPolarity = direction_polarity ? DirectionPolarity.inverted : DirectionPolarity.non_inverted;
 
             int postion_control = 0;
             Read(13,10,ref postion_control);
             // Only 1 and 2 count as closed slope. 0, 3 and any other value give open, which
             // matches the 3 that FinalisePulseFollower writes for open.
-            PositionControl = (postion_control >= 1.0 && postion_control <= 2.0) ? PositionControl.closed_slope : PositionControl.open;
+            PositionControl = (postion_control >= 1.0 && postion_control <= 2.0) ? PositionControl.rigid : PositionControl.non_rigid;
 
         }
 
@@ -1506,7 +1506,7 @@ namespace References
                 // Open is written as 3 and closed slope as 1. InitialisePulseFollower maps 1 and 2
                 // to closed slope and anything else to open, and InitialiseMode treats any
                 // non-zero value as pulse follower, so both values read back unchanged.
-                int position_control = (PositionControl == References.PositionControl.open) ? 3 : 1;
+                int position_control = (PositionControl == References.PositionControl.non_rigid) ? 3 : 1;
                 double numerator = RatioNumerator;
                 double denominator = RatioDenominator;
 

@@ -27,6 +27,7 @@ namespace CTSoftQuickSetup
         bool NextEnabled { set; }
         bool DoneEnabled { set; }
         bool SkipVisible { set; }
+        int SubPage { set; }
         bool HelpVisible { set; }
         bool HelpEnabled { set; }
     }

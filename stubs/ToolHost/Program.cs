@@ -33,6 +33,7 @@ namespace ToolHost
             switch (name)
             {
                 case "MotorGrid": return new MotorGrid.SearchGrid();
+                case "References": return new References.ReferenceControl();
             }
             throw new ArgumentException("unknown page " + name);
         }
