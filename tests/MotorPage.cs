@@ -115,19 +115,24 @@ namespace Tests
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (sender, e) =>
             {
-                foreach (Form form in new List<Form>(Application.OpenForms.Cast()))
+                List<Form> forms = new List<Form>(Application.OpenForms.Cast());
+                foreach (Form form in forms)
                 {
                     if (form.GetType().Name == "MessageBoxForm" && form.Visible)
                     {
                         messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
                         form.Close();
-                    }
-                    else if (form is T && !(form is ToolForm) && form.Visible && form.Tag == null)
-                    {
-                        form.Tag = "answered";
-                        answer((T)form);
+                        return;
                     }
                 }
+                // A dialog is answered from the message loop, not from this tick, so that the
+                // message boxes it opens are closed by later ticks.
+                foreach (Form form in forms)
+                    if (form is T && !(form is ToolForm) && form.Visible && form.Tag == null)
+                    {
+                        form.Tag = "answered";
+                        form.BeginInvoke(answer, form);
+                    }
             };
             timer.Start();
             try
@@ -156,6 +161,28 @@ namespace Tests
         public static T Control<T>(Form form, string field)
         {
             return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        /// <summary>Types a value into a dialog's text box or number field, then leaves it.</summary>
+        public static void Type(Form form, string field, object value)
+        {
+            Control control = Control<Control>(form, field);
+            if (control is NumericTextUpDown)
+                ((NumericTextUpDown)control).Value = Convert.ToDecimal(value);
+            else
+                control.Text = (string)value;
+            typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        public static void Click(Form form, string button)
+        {
+            Control<Button>(form, button).PerformClick();
+        }
+
+        /// <summary>A text of the Motor Database page's resources.</summary>
+        public static string Text(string name)
+        {
+            return new System.Resources.ResourceManager("MotorGrid.Properties.Resources", typeof(SearchGrid).Assembly).GetString(name);
         }
     }
 }
