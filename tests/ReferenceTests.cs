@@ -1,0 +1,194 @@
+using System.Collections.Generic;
+using CTSoftQuickSetup;
+using References;
+using Xunit;
+
+namespace Tests
+{
+    public class ReferenceTests
+    {
+        [Fact]
+        public void OpenTakesThePagesValuesFromTheDrive()
+        {
+            using (ReferencePage page = new ReferencePage("5.08 3000 0 10000", "1.10 1 0 1", "1.41 1 0 1", "7.11 4 0 5", "1.14 3 0 5",
+                "1.21 100 -10000 10000", "1.22 200 -10000 10000", "4.05 150 0 1000", "4.07 120 0 1000", "option 1 102", "13.04 1 0 2",
+                "13.07 2 0 4", "13.08 0.5 0 1", "13.06 1 0 1").Start())
+            {
+                ReferenceControl wizard = page.Page;
+                Assert.Equal(new object[] { Mode.PresetVelocity, InputType.type_current_loop, InputRange.range_4_20mA, 3000.0, -3000.0, true, 2, 120.0 },
+                    new object[] { wizard.ReferenceMode, wizard.InputType, wizard.InputRange, wizard.MaximumVelocity, wizard.MinimumVelocity, wizard.Bipolar, wizard.NoOfPresetVelocities, wizard.MaxRangeTorque });
+                Assert.Equal(new object[] { EncoderReference.option1_universal_encoder_plus, 2.0, 0.5, DirectionPolarity.inverted, PositionControl.non_rigid },
+                    new object[] { wizard.ReferenceInput, wizard.RatioNumerator, wizard.RatioDenominator, wizard.DirectionPolarity, wizard.PositionControl });
+                Assert.True(page.Form.ButtonNext.Enabled);
+            }
+            using (ReferencePage page = new ReferencePage("13.10 3 0 5", "indexer on").Start())
+            {
+                Assert.Equal(Mode.PulseFollower, page.Page.ReferenceMode);
+                Assert.False(page.Get<bool>("m_enable"));
+                Assert.False(page.Form.ButtonNext.Enabled);
+            }
+        }
+
+        [Fact]
+        public void AnalogueVelocitySetUpIsWrittenOnOk()
+        {
+            using (ReferencePage page = new ReferencePage("1.14 3 0 5", "1.06 1000 -10000 10000", "7.10 0 0 99.99").Start())
+            {
+                page.Mode = Mode.AnalogueVelocity;
+                page.Page.VelocityOvershoot = 10;
+                page.Next(4);
+                Assert.False(page.Form.ButtonOK.Enabled);
+                page.Next(1);
+                Assert.True(page.Form.ButtonOK.Enabled);
+                Assert.Empty(page.OK());
+                // 0 to 1500 rpm on 0-10 V with 10 % overshoot: the slope tops out at 1650 and the
+                // multiplier is 100 / 110.
+                Assert.Equal(new[] { 1650, 0, 0, 1.36, 0, 0, 0 },
+                    new[] { page.Parameter("1.06"), page.Parameter("1.07"), page.Parameter("1.14"), page.Parameter("7.10"), page.Parameter("1.41"), page.Parameter("4.11"), page.Parameter("13.10") });
+                Assert.Equal(100.0 / 110, page.Parameter("7.08"), 9);
+            }
+        }
+
+        [Fact]
+        public void PresetVelocitySetUpIsWrittenOnOk()
+        {
+            using (ReferencePage page = new ReferencePage("1.25 700 -10000 10000").Start())
+            {
+                page.Mode = Mode.PresetVelocity;
+                page.Next(2);
+                page.Page.NoOfPresetVelocities = 4;
+                for (int i = 0; i < 4; i++)
+                    page.Page.VelocityPreset(i, 100 * (i + 1));
+                page.Next(2);
+                Assert.Empty(page.OK());
+                Assert.Equal(new[] { 3, 100, 200, 300, 400, 0, 1.45, 1.46, 0, 1 },
+                    new[] { page.Parameter("1.14"), page.Parameter("1.21"), page.Parameter("1.22"), page.Parameter("1.23"), page.Parameter("1.24"),
+                        page.Parameter("1.25"), page.Parameter("8.24"), page.Parameter("8.25"), page.Parameter("8.26"), page.Parameter("8.29") });
+            }
+        }
+
+        [Fact]
+        public void TorqueSetUpIsWrittenOnOk()
+        {
+            using (ReferencePage page = new ReferencePage("4.05 150 0 1000", "4.07 120 0 1000").Start())
+            {
+                page.Mode = Mode.Torque;
+                page.Next(4);
+                Assert.Empty(page.OK());
+                // 0 to 120 % on 0-10 V: scale 120 / 3 / 100, no offset.
+                Assert.Equal(new[] { 1, 4.08, 0, 0 }, new[] { page.Parameter("4.11"), page.Parameter("7.10"), page.Parameter("7.30"), page.Parameter("7.09") });
+                Assert.Equal(0.4, page.Parameter("7.08"), 9);
+            }
+        }
+
+        [Fact]
+        public void PulseFollowerSetUpIsWrittenOnOk()
+        {
+            using (ReferencePage page = new ReferencePage("option 1 102", "3.26 1 0 5").Start())
+            {
+                page.Mode = Mode.PulseFollower;
+                page.Next(1);
+                Assert.True(page.Form.ButtonNext.Enabled);
+                Assert.Equal(EncoderReference.drive_encoder, page.Page.ReferenceInput);
+                page.Next(1);
+                page.Page.RatioNumerator = 2;
+                page.Page.RatioDenominator = 0.5;
+                page.Page.PositionControl = PositionControl.rigid;
+                page.Page.DirectionPolarity = DirectionPolarity.inverted;
+                page.Next(2);
+                Assert.Empty(page.OK());
+                Assert.Equal(new[] { 0, 1, 1, 2, 0.5, 1, 0 },
+                    new[] { page.Parameter("13.04"), page.Parameter("13.05"), page.Parameter("13.06"), page.Parameter("13.07"), page.Parameter("13.08"), page.Parameter("13.10"), page.Parameter("4.11") });
+            }
+        }
+
+        /// <summary>Records what the wizard sets on a quick-setup manager.</summary>
+        class Manager : IQSManager
+        {
+            public bool Back, Next, Done, Skip;
+            public int SubPage;
+            bool IQSManager.BackEnabled { set { Back = value; } }
+            bool IQSManager.NextEnabled { set { Next = value; } }
+            bool IQSManager.DoneEnabled { set { Done = value; } }
+            bool IQSManager.SkipVisible { set { Skip = value; } }
+            bool IQSManager.HelpVisible { set { } }
+            bool IQSManager.HelpEnabled { set { } }
+            int IQSManager.SubPage { set { SubPage = value; } }
+        }
+
+        [Fact]
+        public void NextWaitsForAValidPageAndBackDisarmsTheCommit()
+        {
+            using (ReferencePage page = new ReferencePage("option 1 102", "13.04 2 0 2").Start())
+            {
+                page.Mode = Mode.PulseFollower;
+                page.Next(2);
+                Assert.Equal(EncoderReference.none, page.Get<ReferenceInput>("m_reference_input_page").EncoderReference);
+                Assert.False(page.Form.ButtonNext.Enabled);
+            }
+            using (ReferencePage page = new ReferencePage("4.05 150 0 1000", "4.07 120 0 1000").Start())
+            {
+                page.Mode = Mode.Torque;
+                page.Next(4);
+                page.Form.ButtonBack.PerformClick();
+                Assert.False(page.Form.ButtonOK.Enabled);
+                ((IQSEvents)page.Page).CommitData(true);
+                Assert.Equal(0, page.Parameter("4.11"));
+            }
+        }
+
+        [Fact]
+        public void UnderAQuickSetupManagerSubPageDoneAndSkipFollowThePages()
+        {
+            using (ReferencePage page = new ReferencePage())
+            {
+                ReferenceControl wizard = new ReferenceControl();
+                Manager manager = new Manager();
+                ToolHost.StandInDrive drive = new ToolHost.StandInDrive(page.Folder.File("drive.txt"));
+                ((CTSoftInterop.ICTSoftTool)wizard).Initialise(new ToolHost.StandInApplication(page.Folder.Path, page.Folder.File("user")), drive);
+                ((IQSPage)wizard).QSManager = manager;
+                ((IQSEvents)wizard).ToolShown();
+                ((IQSPage)wizard).ShowSubPage(1);
+                // Under a manager the first page allows both directions, so it can move to the tools beside it.
+                Assert.Equal(new object[] { 1, false, true, true, true }, new object[] { manager.SubPage, manager.Done, manager.Skip, manager.Next, manager.Back });
+                IQSNavigationEvents navigation = wizard;
+                for (int i = 0; i < 5; i++)
+                    navigation.Next();
+                Assert.Equal(new object[] { 6, true }, new object[] { manager.SubPage, manager.Done });
+                Assert.True(((IQSEvents)wizard).CommitData(true));
+                ParameterCheck(drive, "1.06", 1500);
+                wizard.Dispose();
+            }
+        }
+
+        static void ParameterCheck(ToolHost.StandInDrive drive, string name, double value)
+        {
+            string[] address = name.Split('.');
+            CTSoftInterop.ParameterData data = new CTSoftInterop.ParameterData(int.Parse(address[0]), int.Parse(address[1]));
+            drive.ReadParameter(ref data);
+            Assert.Equal(value, data.Value);
+        }
+
+        [Fact]
+        public void ADriveErrorIsShownAndStopsTheRest()
+        {
+            List<string> messages;
+            using (ReferencePage page = new ReferencePage("1.41 removed"))
+            {
+                messages = Dialogs.Messages(() => page.Start());
+                Assert.NotEqual(1500, page.Page.MaximumVelocity);
+            }
+            Assert.Equal(1, messages.Count);
+            Assert.Contains("41", messages[0]);
+            using (ReferencePage page = new ReferencePage("1.09 removed", "1.06 1000 -10000 10000").Start())
+            {
+                page.Next(5);
+                messages = page.OK();
+                Assert.Equal(1, messages.Count);
+                Assert.Contains("9", messages[0]);
+                Assert.Equal(0, page.Parameter("1.14"));
+                Assert.Equal(1000, page.Parameter("1.06"));
+            }
+        }
+    }
+}
