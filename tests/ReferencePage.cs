@@ -58,9 +58,15 @@ namespace Tests
 
         public double Parameter(string name)
         {
+            return Parameter(Drive, name);
+        }
+
+        /// <summary>The value of a parameter ("menu.parameter") of the drive.</summary>
+        public static double Parameter(ICTSoftDrive drive, string name)
+        {
             string[] address = name.Split('.');
             ParameterData data = new ParameterData(int.Parse(address[0]), int.Parse(address[1]));
-            if (Drive.ReadParameter(ref data) != ParamResult.OK)
+            if (drive.ReadParameter(ref data) != ParamResult.OK)
                 throw new ArgumentException(name);
             return data.Value;
         }

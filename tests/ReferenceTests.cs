@@ -156,17 +156,9 @@ namespace Tests
                     navigation.Next();
                 Assert.Equal(new object[] { 6, true }, new object[] { manager.SubPage, manager.Done });
                 Assert.True(((IQSEvents)wizard).CommitData(true));
-                ParameterCheck(drive, "1.06", 1500);
+                Assert.Equal(1500, ReferencePage.Parameter(drive, "1.06"));
                 wizard.Dispose();
             }
-        }
-
-        static void ParameterCheck(ToolHost.StandInDrive drive, string name, double value)
-        {
-            string[] address = name.Split('.');
-            CTSoftInterop.ParameterData data = new CTSoftInterop.ParameterData(int.Parse(address[0]), int.Parse(address[1]));
-            drive.ReadParameter(ref data);
-            Assert.Equal(value, data.Value);
         }
 
         [Fact]

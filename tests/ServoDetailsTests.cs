@@ -30,13 +30,6 @@ namespace Tests
             Dialogs.Type(dialog, "spnKt", 0.9);
         }
 
-        static double Parameter(MotorPage page, int menu, int parameter)
-        {
-            ParameterData data = new ParameterData(menu, parameter);
-            Assert.Equal(ParamResult.OK, page.Drive.ReadParameter(ref data));
-            return data.Value;
-        }
-
         [Fact]
         public void ALockedMotorIsOnlyShownAndAUserMotorIsEdited()
         {
@@ -236,7 +229,7 @@ namespace Tests
                     Console.SetOut(console);
                 }
                 Assert.Equal(new[] { 3, 3000, 400, 3, 1.1, 98, 0.00012 },
-                    new[] { Parameter(page, 5, 7), Parameter(page, 5, 8), Parameter(page, 5, 9), Parameter(page, 5, 11), Parameter(page, 5, 32), Parameter(page, 5, 33), Parameter(page, 3, 18) });
+                    Array.ConvertAll(new[] { "5.07", "5.08", "5.09", "5.11", "5.32", "5.33", "3.18" }, name => ReferencePage.Parameter(page.Drive, name)));
                 Assert.Contains("property MotorDB.MotorSelected = true", output.ToString());
                 Assert.Contains("property MotorDB.Code = A-1", output.ToString());
                 Assert.True(File.Exists(page.Folder.File("servo.xml")));
@@ -250,7 +243,7 @@ namespace Tests
                 page.Click("btnSelect");
                 page.Page.WriteMotor = false;
                 Dialogs.Messages(() => page.Form.ButtonOK.PerformClick());
-                Assert.Equal(2.2, Parameter(page, 5, 7));
+                Assert.Equal(2.2, ReferencePage.Parameter(page.Drive, "5.07"));
                 Assert.Equal("old", File.ReadAllText(page.Folder.File("servo.bak")));
                 page.Start();
                 Assert.Equal("U-1", page.CurrentMotor.Code);
@@ -275,7 +268,7 @@ namespace Tests
                 // Current at the drive maximum (11.32) and Kt above it give the maximum; a 200 V drive
                 // takes at most 240 V.
                 Assert.Equal(new[] { 8, 240, 3, 500, 0.00012 },
-                    new[] { Parameter(page, 5, 7), Parameter(page, 5, 9), Parameter(page, 5, 11), Parameter(page, 5, 32), Parameter(page, 3, 18) });
+                    Array.ConvertAll(new[] { "5.07", "5.09", "5.11", "5.32", "3.18" }, name => ReferencePage.Parameter(page.Drive, name)));
                 Assert.Equal(new[] { string.Join("\n", Dialogs.Text("LimitToMaxCurrent"), Dialogs.Text("LimitToMaxVolts"), Dialogs.Text("LimitToMaxKt"), "") }, messages);
             }
         }
