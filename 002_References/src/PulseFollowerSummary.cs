@@ -387,7 +387,7 @@ namespace References
 			m_information_text.Text = Properties.Resources.Error;
 
 			// The Error text set just above is kept only when the reference matches none of these
-			// cases, such as Undefined; every helper called here begins with a plain assignment
+			// cases, such as none; every helper called here begins with a plain assignment
 			// that replaces it.
 			switch (m_encoder_reference)
 			{
@@ -479,7 +479,7 @@ namespace References
 			get
 			{
 				// The three accepted types are the same three that each helper renders. Any other
-				// type, or an Undefined reference, makes the settings invalid.
+				// type, or a none reference, makes the settings invalid.
 				if (m_encoder_reference == EncoderReference.none ||
 				    !(m_encoder_type == EncoderType.Ab ||
 				      m_encoder_type == EncoderType.Fd ||
