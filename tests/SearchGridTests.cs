@@ -16,7 +16,7 @@ namespace Tests
             MotorPage page = new MotorPage();
             InductionMotor induction = new InductionMotor();
             induction.Code = "IM-1";
-            MotorPage.WriteLibrary(page.MainLibrary, MotorPage.Servo("A-1", "Alder", 5, 1.1), induction, MotorPage.Servo("B-1", "Birch", 12, 1.9));
+            MotorPage.WriteLibrary(page.MainLibrary, MotorPage.Servo("A-1", "Alder", 5, 1.1), induction, MotorPage.Servo("B-1", "Birch", 30, 1.9));
             MotorPage.WriteLibrary(page.UserLibrary, MotorPage.Servo("U-1", "Alder", 2, 0.5));
             return page.Start();
         }
@@ -77,6 +77,9 @@ namespace Tests
                 Assert.Equal(new[] { "A-1", "U-1" }, page.VisibleCodes());
                 combos["Trated"].SelectedIndex = 2;
                 Assert.Equal(new[] { "A-1" }, page.VisibleCodes());
+                // The last band, "20 or more", is open at the top.
+                combos["Trated"].SelectedIndex = 5;
+                Assert.Equal(new[] { "B-1" }, page.VisibleCodes());
                 combos["Trated"].SelectedIndex = 0;
 
                 // Lock: "No" keeps the locked motors of the main library, "Yes" the user's.
@@ -150,8 +153,16 @@ namespace Tests
             using (MotorPage page = TwoMakers())
             {
                 page.Click("btnRegenNames");
-                Assert.Equal(MotorPage.Servo("B-1", "Birch", 12, 1.9).ToString(), page.Grid.Rows[1].Cells["Desc"].Value);
+                Assert.Equal(MotorPage.Servo("B-1", "Birch", 30, 1.9).ToString(), page.Grid.Rows[1].Cells["Desc"].Value);
                 Assert.Equal(MotorPage.Servo("U-1", "Alder", 2, 0.5).ToString(), page.Grid.Rows[2].Cells["Desc"].Value);
+
+                // After a sort, each motor is written into the row that shows it.
+                Button code = page.Get<Dictionary<string, Button>>("mGridButtons")["Code"];
+                code.PerformClick();
+                code.PerformClick();
+                page.Click("btnRegenNames");
+                Assert.Equal(new[] { "U-1", "B-1", "A-1" }, page.VisibleCodes());
+                Assert.Equal(MotorPage.Servo("U-1", "Alder", 2, 0.5).ToString(), page.Grid.Rows[0].Cells["Desc"].Value);
             }
         }
 

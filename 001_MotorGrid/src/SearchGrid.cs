@@ -602,8 +602,9 @@ namespace MotorGrid
                 }
                 else if (i == ranges.Length - 1)
                 {
-                    // last range
+                    // last range, open at the top as its label says
                     sRanges[i + 1] = ranges[i].min.ToString() + Resources.OrMore;
+                    ranges[i].max = double.PositiveInfinity;
                 }
                 else
                 {
@@ -1189,7 +1190,6 @@ namespace MotorGrid
             // SetMotorByKey.
             mMainDB.Locked = false;
             mUserDB.Locked = false;
-            int row = 0;
             for (int i = 0; i < NoOfMotors; i++)
             {
                 if (mKeyList[i].Deleted == false)
@@ -1211,9 +1211,14 @@ namespace MotorGrid
                     aMotor.Locked = mKeyList[i].Locked;
                     // update the collection of manufacturers
                     fillManNames(aMotor.Manufacturer);
-                    // row++ assumes grid rows follow undeleted key list entries in order, as
-                    // populateMotorGrid adds them.
-                    fillRow(row++, aMotor, i);
+                    // The grid may be sorted, so the row is found by its Index cell text.
+                    foreach (DataGridViewRow row in grdMotorDetails.Rows)
+                    {
+                        if ((string)row.Cells["Index"].Value == i.ToString())
+                        {
+                            fillRow(row.Index, aMotor, i);
+                        }
+                    }
                 }
             }
         }
