@@ -21,6 +21,7 @@ namespace Tests
         public readonly TestFolder Folder = new TestFolder();
         public SearchGrid Page;
         public ToolForm Form;
+        public QuickSetupForm Wizard;
         public StandInDrive Drive;
 
         public MotorPage()
@@ -57,6 +58,17 @@ namespace Tests
             Page = new SearchGrid();
             Form = ToolHost.Program.Start(Page, new StandInApplication(Folder.File("app"), Folder.File("user")), Drive);
             Form.Show();
+            Application.DoEvents();
+            return this;
+        }
+
+        /// <summary>Starts the page in the stand-in quick-setup wizard, followed by the given page.</summary>
+        public MotorPage StartQuickSetup(CTSoftInterop.ICTSoftTool next)
+        {
+            Drive = new StandInDrive(Folder.File("drive.txt"));
+            Page = new SearchGrid();
+            Wizard = new QuickSetupForm(new[] { Page, next }, new StandInApplication(Folder.File("app"), Folder.File("user")), Drive);
+            Wizard.Show();
             Application.DoEvents();
             return this;
         }
@@ -98,6 +110,8 @@ namespace Tests
         {
             if (Form != null)
                 Form.Dispose();
+            if (Wizard != null)
+                Wizard.Dispose();
             Folder.Dispose();
         }
     }

@@ -26,6 +26,11 @@ namespace Tests
         /// <summary>A drive file with every parameter the wizard uses at 0 (limits ±10000), changed by the given lines.</summary>
         public ReferencePage(params string[] lines)
         {
+            WriteDrive(Folder.File("drive.txt"), lines);
+        }
+
+        public static void WriteDrive(string path, params string[] lines)
+        {
             Dictionary<string, string> file = Parameters.ToDictionary(name => name, name => name + " 0 -10000 10000");
             file["5.08"] = "5.08 1500 0 10000";
             file["7.08"] = "7.08 1 0 2";
@@ -33,7 +38,7 @@ namespace Tests
             file["voltage"] = "voltage 400";
             foreach (string line in lines)
                 file[line.Split(' ')[0] + (line.StartsWith("option") ? line.Split(' ')[1] : "")] = line;
-            File.WriteAllLines(Folder.File("drive.txt"), file.Values.Where(line => !line.EndsWith(" removed")));
+            File.WriteAllLines(path, file.Values.Where(line => !line.EndsWith(" removed")));
         }
 
         public ReferencePage Start()

@@ -102,20 +102,6 @@ namespace Tests
             }
         }
 
-        /// <summary>Records what the wizard sets on a quick-setup manager.</summary>
-        class Manager : IQSManager
-        {
-            public bool Back, Next, Done, Skip;
-            public int SubPage;
-            bool IQSManager.BackEnabled { set { Back = value; } }
-            bool IQSManager.NextEnabled { set { Next = value; } }
-            bool IQSManager.DoneEnabled { set { Done = value; } }
-            bool IQSManager.SkipVisible { set { Skip = value; } }
-            bool IQSManager.HelpVisible { set { } }
-            bool IQSManager.HelpEnabled { set { } }
-            int IQSManager.SubPage { set { SubPage = value; } }
-        }
-
         [Fact]
         public void NextWaitsForAValidPageAndBackDisarmsTheCommit()
         {
@@ -137,27 +123,59 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void UnderAQuickSetupManagerSubPageDoneAndSkipFollowThePages()
+        /// <summary>The Motor Database and References pages in the stand-in quick-setup wizard, on a drive file for both.</summary>
+        static MotorPage QuickSetup(ReferenceControl references)
         {
-            using (ReferencePage page = new ReferencePage())
+            MotorPage page = new MotorPage();
+            MotorPage.WriteLibrary(page.MainLibrary, MotorPage.Servo("A-1", "Alder", 5, 1.1));
+            ReferencePage.WriteDrive(page.Folder.File("drive.txt"), MotorPage.DriveText.Trim().Split('\n'));
+            return page.StartQuickSetup(references);
+        }
+
+        static void Next(MotorPage page, int times)
+        {
+            for (int i = 0; i < times; i++)
+                page.Wizard.ButtonNext.PerformClick();
+        }
+
+        [Fact]
+        public void TheQuickSetupWizardWritesTheChosenMotorAndTheReferenceSetUpOnDone()
+        {
+            using (MotorPage page = QuickSetup(new ReferenceControl()))
             {
-                ReferenceControl wizard = new ReferenceControl();
-                Manager manager = new Manager();
-                ToolHost.StandInDrive drive = new ToolHost.StandInDrive(page.Folder.File("drive.txt"));
-                ((CTSoftInterop.ICTSoftTool)wizard).Initialise(new ToolHost.StandInApplication(page.Folder.Path, page.Folder.File("user")), drive);
-                ((IQSPage)wizard).QSManager = manager;
-                ((IQSEvents)wizard).ToolShown();
-                ((IQSPage)wizard).ShowSubPage(1);
-                // Under a manager the first page allows both directions, so it can move to the tools beside it.
-                Assert.Equal(new object[] { 1, false, true, true, true }, new object[] { manager.SubPage, manager.Done, manager.Skip, manager.Next, manager.Back });
-                IQSNavigationEvents navigation = wizard;
-                for (int i = 0; i < 5; i++)
-                    navigation.Next();
-                Assert.Equal(new object[] { 6, true }, new object[] { manager.SubPage, manager.Done });
-                Assert.True(((IQSEvents)wizard).CommitData(true));
-                Assert.Equal(1500, ReferencePage.Parameter(drive, "1.06"));
-                wizard.Dispose();
+                page.SelectRow("A-1");
+                page.Click("btnSelect");
+                Next(page, 6);
+                Assert.True(page.Wizard.ButtonDone.Enabled);
+                page.Wizard.ButtonDone.PerformClick();
+                // 3 A and 6 poles; the velocity range tops out at the drive's 3000 rpm.
+                Assert.Equal(new[] { 3.0, 3, 3000 }, new[] { ReferencePage.Parameter(page.Drive, "5.07"), ReferencePage.Parameter(page.Drive, "5.11"), ReferencePage.Parameter(page.Drive, "1.06") });
+            }
+        }
+
+        [Fact]
+        public void InTheQuickSetupWizardBackLeavesTheFirstSubPageAndSkipOrJumpWriteNothing()
+        {
+            ReferenceControl references = new ReferenceControl();
+            using (MotorPage page = QuickSetup(references))
+            {
+                Next(page, 1);
+                page.Wizard.ButtonBack.PerformClick();
+                Assert.NotNull(page.Page.Parent);
+                Assert.Null(references.Parent);
+                Next(page, 6);
+                page.Wizard.ButtonSkip.PerformClick();
+                page.Wizard.ButtonDone.PerformClick();
+                Assert.Equal(0, ReferencePage.Parameter(page.Drive, "1.06"));
+            }
+            references = new ReferenceControl();
+            using (MotorPage page = QuickSetup(references))
+            {
+                Next(page, 6);
+                page.Wizard.PageList.SelectedNode = page.Wizard.PageList.Nodes[0];
+                Assert.Null(references.Parent);
+                page.Wizard.ButtonDone.PerformClick();
+                Assert.Equal(0, ReferencePage.Parameter(page.Drive, "1.06"));
             }
         }
 

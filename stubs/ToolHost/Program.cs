@@ -1,6 +1,9 @@
-// Stand-in for the host program: starts one page as the host does.
+// Stand-in for the host program: starts one page in a tool form, or pages in a quick-setup wizard,
+// as the host does.
 // Usage: ToolHost.exe MotorGrid|References DRIVE_FILE
+//        ToolHost.exe quicksetup PAGE [PAGE ...] DRIVE_FILE
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using CTSoftInterop;
@@ -13,19 +16,34 @@ namespace ToolHost
         [STAThread]
         public static int Main(string[] args)
         {
+            if (args.Length >= 3 && args[0] == "quicksetup")
+            {
+                StandInDrive wizard_drive = new StandInDrive(args[args.Length - 1]);
+                List<ICTSoftTool> pages = new List<ICTSoftTool>();
+                for (int i = 1; i < args.Length - 1; i++)
+                    pages.Add(CreatePage(args[i]));
+                Application.Run(new QuickSetupForm(pages, CreateApplication(pages[0]), wizard_drive));
+                wizard_drive.Save();
+                return 0;
+            }
             if (args.Length != 2)
             {
-                Console.Error.WriteLine("usage: ToolHost.exe MotorGrid|References DRIVE_FILE");
+                Console.Error.WriteLine("usage: ToolHost.exe MotorGrid|References DRIVE_FILE\n" +
+                    "       ToolHost.exe quicksetup PAGE [PAGE ...] DRIVE_FILE");
                 return 2;
             }
             StandInDrive drive = new StandInDrive(args[1]);
             ICTSoftTool tool = CreatePage(args[0]);
-            StandInApplication app = new StandInApplication(Path.GetDirectoryName(tool.GetType().Assembly.Location),
-                Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "ToolHost"));
-            ToolForm form = Start(tool, app, drive);
+            ToolForm form = Start(tool, CreateApplication(tool), drive);
             Application.Run(form);
             drive.Save();
             return 0;
+        }
+
+        static StandInApplication CreateApplication(ICTSoftTool tool)
+        {
+            return new StandInApplication(Path.GetDirectoryName(tool.GetType().Assembly.Location),
+                Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "ToolHost"));
         }
 
         public static ICTSoftTool CreatePage(string name)
