@@ -55,29 +55,25 @@ namespace ToolHost
 
             m_next.Click += (sender, e) =>
             {
-                IQSNavigationEvents navigation = m_pages[m_current] as IQSNavigationEvents;
-                if ((navigation == null || !navigation.Next()) && CurrentPage.ValidatePage(false) && m_current < m_pages.Count - 1)
+                if ((Navigation == null || !Navigation.Next()) && CurrentPage.ValidatePage(false) && m_current < m_pages.Count - 1)
                     ShowPage(m_current + 1);
             };
             m_back.Click += (sender, e) =>
             {
-                IQSNavigationEvents navigation = m_pages[m_current] as IQSNavigationEvents;
-                if ((navigation == null || !navigation.Back()) && m_current > 0)
+                if ((Navigation == null || !Navigation.Back()) && m_current > 0)
                     ShowPage(m_current - 1);
             };
             m_skip.Click += (sender, e) =>
             {
-                IQSNavigationEvents navigation = m_pages[m_current] as IQSNavigationEvents;
-                if (navigation != null)
-                    navigation.Skip();
+                if (Navigation != null)
+                    Navigation.Skip();
                 if (m_current < m_pages.Count - 1)
                     ShowPage(m_current + 1);
             };
             m_list.AfterSelect += (sender, e) =>
             {
                 int chosen = (e.Node.Parent ?? e.Node).Index;
-                IQSNavigationEvents navigation = m_pages[m_current] as IQSNavigationEvents;
-                if (!m_marking && chosen != m_current && (navigation == null || navigation.Jump()))
+                if (!m_marking && chosen != m_current && (Navigation == null || Navigation.Jump()))
                     ShowPage(chosen);
             };
             m_done.Click += (sender, e) =>
@@ -108,6 +104,9 @@ namespace ToolHost
         }
 
         IQSEvents CurrentPage { get { return (IQSEvents)m_pages[m_current]; } }
+
+        /// <summary>The current page's own navigation, or null for a page without it.</summary>
+        IQSNavigationEvents Navigation { get { return m_pages[m_current] as IQSNavigationEvents; } }
 
         void ShowPage(int index)
         {
