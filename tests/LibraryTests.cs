@@ -81,6 +81,10 @@ namespace Tests
                 Assert.True(library.SetMotorByKey(resolver_key, resolver));
                 read = (Resolver)((ServoMotor)library.GetMotorByKey(resolver_key)).Feedback;
                 Assert.Equal(new object[] { Resolver.equivLines._4096, Resolver.poles._8pole }, new object[] { read.Lines, read.Pole });
+
+                resolver.Feedback = new AB { Lines = 1024, SupplyVolts = 5 };
+                Assert.True(library.SetMotorByKey(resolver_key, resolver));
+                Assert.Equal(1024, ((AB)((ServoMotor)library.GetMotorByKey(resolver_key)).Feedback).Lines);
             }
         }
 
@@ -203,6 +207,13 @@ namespace Tests
             }
             Assert.Equal(new object[] { "IM-2", 1450, 50, 4, 0.82, 1.9 },
                 new object[] { motor.Code, motor.BaseSpeed, motor.Frequency, motor.Poles, motor.PowerFactor, motor.Icont });
+            using (frmInduction dialog = new frmInduction(new ServoMotor()))
+            {
+                dialog.Show();
+                Dialogs.Control<TextBox>(dialog, "txtMotCode").Text = "IM-3";
+                Dialogs.Control<Button>(dialog, "btnOK").PerformClick();
+                Assert.Equal("IM-3", dialog.Motor.Code);
+            }
         }
     }
 }

@@ -49,8 +49,13 @@ namespace Tests
                 {
                     Dialogs.Type(dialog, "spnRatedTorque", 2.5);
                     Dialogs.Control<CheckBox>(dialog, "m_selected_checkBox").Checked = true;
-                    Dialogs.Click(dialog, "btnOK");
+                    // Enter presses OK while the code is still being edited.
+                    TextBox code = Dialogs.Control<TextBox>(dialog, "txtMotCode");
+                    code.Focus();
+                    code.Text = "U-2";
+                    ((IButtonControl)dialog.AcceptButton).PerformClick();
                 });
+                Assert.Equal("U-2", page.Grid.Rows[1].Cells["Code"].Value);
                 Assert.Equal("2.5", page.Grid.Rows[1].Cells["Trated"].Value);
                 MotorDBReader user = page.Get<MotorDBReader>("mUserDB");
                 Assert.Equal(2.5, ((ServoMotor)user.GetMotorByKey(user.getAllKeys()[0].Key)).Trated);
@@ -270,6 +275,16 @@ namespace Tests
                 Assert.Equal(new[] { 8, 240, 3, 500, 0.00012 },
                     Array.ConvertAll(new[] { "5.07", "5.09", "5.11", "5.32", "3.18" }, name => ReferencePage.Parameter(page.Drive, name)));
                 Assert.Equal(new[] { string.Join("\n", Dialogs.Text("LimitToMaxCurrent"), Dialogs.Text("LimitToMaxVolts"), Dialogs.Text("LimitToMaxKt"), "") }, messages);
+            }
+            using (MotorPage page = Libraries())
+            {
+                // 6 poles are 3 pole pairs, above a drive maximum of 2.
+                File.WriteAllText(page.Folder.File("drive.txt"), MotorPage.DriveText.Replace("5.11 4 0 60", "5.11 4 0 2"));
+                page.Start();
+                page.SelectRow("U-1");
+                page.Click("btnSelect");
+                Assert.Equal(new[] { Dialogs.Text("TooManyPoles") + "\n" }, Dialogs.Messages(() => page.Form.ButtonOK.PerformClick()));
+                Assert.Equal(4, ReferencePage.Parameter(page.Drive, "5.11"));
             }
         }
     }

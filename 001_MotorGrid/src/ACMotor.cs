@@ -51,11 +51,6 @@ namespace MotorGrid
 					if(ret.Contains("&"))//decode escaped characters
 					{
 						string swap="";
-						if(ret.Contains("&amp;"))
-						{
-							swap=ret.Replace("&amp;", "&");
-							ret=swap;
-						}
 						if(ret.Contains("&gt;"))
 						{
 							swap=ret.Replace("&gt;", ">");

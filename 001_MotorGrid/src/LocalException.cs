@@ -38,7 +38,15 @@ namespace MotorGrid
 		}
 
 		protected LocalException(SerializationInfo info, StreamingContext context) : base( info, context)
-		{}
+		{
+			this.m_param_result=(ParamResult)info.GetValue("ParameterResult", typeof(ParamResult));
+		}
+
+		public override void GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			base.GetObjectData(info, context);
+			info.AddValue("ParameterResult", this.m_param_result);
+		}
 
 		public ParamResult ParameterResult
 		{
@@ -56,10 +64,12 @@ namespace MotorGrid
 			// them.
 			try
 			{
-				EventLog app_log=new System.Diagnostics.EventLog(evn_source,  Environment.MachineName);
-				app_log.Source=evn_log;
-				app_log.WriteEntry(message, type);
-				app_log.Close();
+				using(EventLog app_log=new System.Diagnostics.EventLog(evn_source,  Environment.MachineName))
+				{
+					app_log.Source=evn_log;
+					app_log.WriteEntry(message, type);
+					app_log.Close();
+				}
 			}
 			catch
 			{

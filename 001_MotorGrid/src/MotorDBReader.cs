@@ -538,19 +538,23 @@ namespace MotorGrid
 							switch( fbType )
 							{
 							case "Resolver":
+								encData.SetAttribute( "type", "resolver" );
 								setEl( encData, "Excite", ((Resolver)fb).Excitation.ToString( "d" ) );
 								setEl( encData, "EqLines", ((Resolver)fb).Lines.ToString( "d" ) );
 								setEl( encData, "poles", ((Resolver)fb).Pole.ToString( "d" ) );
 								break;
 							case "ABServo":
+								encData.SetAttribute( "type", "abServo" );
 								setEl( encData, "Lines", ((ABServo)fb).Lines.ToString() );
 								setEl( encData, "Vs", ((ABServo)fb).SupplyVolts.ToString() );
 								break;
 							case "AB":
+								encData.SetAttribute( "type", "ab" );
 								setEl( encData, "Lines", ((AB)fb).Lines.ToString() );
 								setEl( encData, "Vs", ((AB)fb).SupplyVolts );
 								break;
 							default:
+								encData.SetAttribute( "type", "Unknown" );
 								break;
 							}
 

@@ -889,9 +889,9 @@ namespace MotorGrid
                 case SortValues.descending:
                     sortDir = SortValues.none;
                     aButton.ImageIndex = 0;
-                    // The third click sorts on the Index column to bring rows back into key list
+                    // The third click sorts on the Index number to bring rows back into key list
                     // order.
-                    grdMotorDetails.Sort(grdMotorDetails.Columns["Index"], ListSortDirection.Ascending);
+                    grdMotorDetails.Sort(Comparer<DataGridViewRow>.Create((a, b) => Convert.ToInt32(a.Cells["Index"].Value).CompareTo(Convert.ToInt32(b.Cells["Index"].Value))));
                     break;
             }
         }
@@ -1719,7 +1719,7 @@ namespace MotorGrid
                             int max_poles = (int)pinfo.MaxValue;
                             // The drive holds half the pole count, with integer division: 8 poles
                             // writes 4, and 7 poles writes 3. Nothing is written when half the
-                            // poles exceeds the drive maximum.
+                            // poles exceeds the drive maximum, and TooManyPoles is reported.
                             if (((ServoMotor)this.CurrentMotor).Poles / 2 <= max_poles)
                             {
                                 max_poles = ((ServoMotor)this.CurrentMotor).Poles / 2;
@@ -1730,6 +1730,10 @@ namespace MotorGrid
                                 {
                                     error += Resources.PolesNotWritable + "\n";
                                 }
+                            }
+                            else
+                            {
+                                error += Resources.TooManyPoles + "\n";
                             }
                         }
                         else

@@ -1069,17 +1069,19 @@ namespace MotorGrid
 					// initialse any parameters for which we have to ask the drive
 					spnIrated.Minimum = (decimal)Min(5, 7);
 					spnIrated.Maximum = 1000;
-					// An out-of-range stored value is clamped on screen with a warning. The motor
-					// itself is not changed here.
+					// An out-of-range stored value is clamped on screen with a warning, and the
+					// scratch motor takes the clamped value, so OK saves what is shown.
 					if ((decimal)mMotor.Icont < spnIrated.Minimum)
 					{
 						MessageBox.Show(MotorGrid.Properties.Resources.CurrentInc);
 						spnIrated.Value = spnIrated.Minimum;
+						mScratchMotor.Icont = (double)spnIrated.Value;
 					}
 					else if ((decimal)mMotor.Icont > spnIrated.Maximum)
 					{
 						MessageBox.Show(MotorGrid.Properties.Resources.CurrentDec);
 						spnIrated.Value = spnIrated.Maximum;
+						mScratchMotor.Icont = (double)spnIrated.Value;
 					}
 					else
 					{
@@ -1091,11 +1093,13 @@ namespace MotorGrid
 					{
 						MessageBox.Show(MotorGrid.Properties.Resources.RatedSpeedInc);
 						spnBaseSpeed.Value = spnBaseSpeed.Minimum;
+						mScratchMotor.BaseSpeed = (int)spnBaseSpeed.Value;
 					}
 					else if (mMotor.BaseSpeed > spnBaseSpeed.Maximum)
 					{
 						MessageBox.Show(MotorGrid.Properties.Resources.RatedSpeedDec);
 						spnBaseSpeed.Value = spnBaseSpeed.Maximum;
+						mScratchMotor.BaseSpeed = (int)spnBaseSpeed.Value;
 					}
 					else
 					{
@@ -1108,11 +1112,13 @@ namespace MotorGrid
 					{
 						MessageBox.Show(MotorGrid.Properties.Resources.RatedVoltageInc);
 						spnBaseVolts.Value = spnBaseVolts.Minimum;
+						mScratchMotor.BaseVolts = (int)spnBaseVolts.Value;
 					}
 					else if (mMotor.BaseVolts > spnBaseVolts.Maximum)
 					{
 						MessageBox.Show(MotorGrid.Properties.Resources.RatedVoltageDec);
 						spnBaseVolts.Value = spnBaseVolts.Maximum;
+						mScratchMotor.BaseVolts = (int)spnBaseVolts.Value;
 					}
 					else
 					{
@@ -1126,11 +1132,13 @@ namespace MotorGrid
 					{
 						MessageBox.Show(MotorGrid.Properties.Resources.NumPolesInc);
 						spnPoles.Value = spnPoles.Minimum;
+						mScratchMotor.Poles = (int)spnPoles.Value;
 					}
 					else if (mMotor.Poles > spnPoles.Maximum)
 					{
 						MessageBox.Show(MotorGrid.Properties.Resources.NumPolesDec);
 						spnPoles.Value = spnPoles.Maximum;
+						mScratchMotor.Poles = (int)spnPoles.Value;
 					}
 					else
 					{
@@ -1142,11 +1150,13 @@ namespace MotorGrid
 					{
 						MessageBox.Show(MotorGrid.Properties.Resources.KtInc);
 						spnKt.Value = spnKt.Minimum;
+						mScratchMotor.Kt = (double)spnKt.Value;
 					}
 					else if ((decimal)mMotor.Kt > spnKt.Maximum)
 					{
 						MessageBox.Show(MotorGrid.Properties.Resources.KtDec);
 						spnKt.Value = spnKt.Maximum;
+						mScratchMotor.Kt = (double)spnKt.Value;
 					}
 					else
 					{
@@ -1158,11 +1168,13 @@ namespace MotorGrid
 					{
 						MessageBox.Show(MotorGrid.Properties.Resources.KeInc);
 						spnKe.Value = spnKe.Minimum;
+						mScratchMotor.Ke = (double)spnKe.Value;
 					}
 					else if ((decimal)mMotor.Ke > spnKe.Maximum)
 					{
 						MessageBox.Show(MotorGrid.Properties.Resources.KeDec);
 						spnKe.Value = spnKe.Maximum;
+						mScratchMotor.Ke = (double)spnKe.Value;
 					}
 					else
 					{
@@ -1341,6 +1353,9 @@ namespace MotorGrid
 
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
+			// Enter presses this button without leaving the field being edited; taking the focus
+			// runs that field's Leave handler first.
+			btnOK.Focus();
 			if ((mScratchMotor != null) && (mMotor != null))
 			{
 				// Validation works on the scratch motor, which receives values only through the

@@ -12,7 +12,7 @@ namespace MotorGrid
         {
             get { return mMotor; }
             // A motor that is not an InductionMotor leaves mMotor null, so Load keeps the designer
-            // defaults.
+            // defaults and OK writes the edits into a new InductionMotor.
             set { mMotor = value as InductionMotor; }
         }
 
@@ -47,6 +47,10 @@ namespace MotorGrid
 
         private void btnOK_Click(object sender, EventArgs e)
         {
+            if (mMotor == null)
+            {
+                mMotor = new InductionMotor();
+            }
             mMotor.Code = this.txtMotCode.Text;
             mMotor.Manufacturer = this.txtMotManu.Text;
             mMotor.Description = this.txtMotDesc.Text;
