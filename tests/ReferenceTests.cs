@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using CTSoftInterop;
 using CTSoftQuickSetup;
 using References;
 using Xunit;
@@ -20,6 +21,16 @@ namespace Tests
                 Assert.Equal(new object[] { EncoderReference.option1_universal_encoder_plus, 2.0, 0.5, DirectionPolarity.inverted, PositionControl.non_rigid },
                     new object[] { wizard.ReferenceInput, wizard.RatioNumerator, wizard.RatioDenominator, wizard.DirectionPolarity, wizard.PositionControl });
                 Assert.True(page.Form.ButtonNext.Enabled);
+                // Shown again after 5.08 rose: the bipolar minimum follows the higher maximum. In
+                // unipolar mode a minimum set before the maximum stays.
+                ParameterData speed = new ParameterData(5, 8) { Value = 4000 };
+                page.Drive.WriteParameter(ref speed);
+                Assert.Empty(Dialogs.Messages(() => ((IQSEvents)wizard).ToolShown()));
+                Assert.Equal(new[] { 4000.0, -4000.0 }, new[] { wizard.MaximumVelocity, wizard.MinimumVelocity });
+                wizard.Bipolar = false;
+                wizard.MinimumVelocity = 500;
+                wizard.MaximumVelocity = 2000;
+                Assert.Equal(500.0, wizard.MinimumVelocity);
             }
             using (ReferencePage page = new ReferencePage("13.10 3 0 5", "indexer on").Start())
             {
@@ -70,13 +81,14 @@ namespace Tests
         [Fact]
         public void TorqueSetUpIsWrittenOnOk()
         {
-            using (ReferencePage page = new ReferencePage("4.05 150 0 1000", "4.07 120 0 1000").Start())
+            using (ReferencePage page = new ReferencePage("4.05 150 0 1000", "4.07 120 0 1000", "13.10 1 0 5").Start())
             {
                 page.Mode = Mode.Torque;
                 page.Next(4);
                 Assert.Empty(page.OK());
-                // 0 to 120 % on 0-10 V: scale 120 / 3 / 100, no offset.
-                Assert.Equal(new[] { 1, 4.08, 0, 0 }, new[] { page.Parameter("4.11"), page.Parameter("7.10"), page.Parameter("7.30"), page.Parameter("7.09") });
+                // 0 to 120 % on 0-10 V: scale 120 / 3 / 100, no offset; the pulse follower that
+                // the drive held (13.10) is turned off.
+                Assert.Equal(new[] { 1, 4.08, 0, 0, 0 }, new[] { page.Parameter("4.11"), page.Parameter("7.10"), page.Parameter("7.30"), page.Parameter("7.09"), page.Parameter("13.10") });
                 Assert.Equal(0.4, page.Parameter("7.08"), 9);
             }
         }
@@ -99,6 +111,15 @@ namespace Tests
                 Assert.Empty(page.OK());
                 Assert.Equal(new[] { 0, 1, 1, 2, 0.5, 1, 0 },
                     new[] { page.Parameter("13.04"), page.Parameter("13.05"), page.Parameter("13.06"), page.Parameter("13.07"), page.Parameter("13.08"), page.Parameter("13.10"), page.Parameter("4.11") });
+            }
+            // An F/R encoder on the universal encoder module in slot 1: its PL1 terminals, then SK2.
+            using (ReferencePage page = new ReferencePage("option 1 102", "13.04 1 0 2", "15.15 2 0 12").Start())
+            {
+                page.Mode = Mode.PulseFollower;
+                page.Next(3);
+                string text = page.Get<PulseFollowerSummary>("m_pulse_follower_summary_page").Controls.Find("m_information_text", true)[0].Text;
+                Assert.Contains("PL1 terminals\n", text);
+                Assert.Contains("  5:     R   \n  6:     R\\ \n  7:     0V  \n  8:         \n  9:         \n\nSK2 pins\n", text);
             }
         }
 

@@ -353,6 +353,18 @@ namespace References
 				case EncoderType.Fr:
 					m_information_text.Text += Properties.Resources.PL1Terminals + "\n";
 					m_information_text.Text += Properties.Resources.Underline + "\n";
+					m_information_text.Text += "  1:         \n";
+					m_information_text.Text += "  2:     0V  \n";
+					m_information_text.Text += "  3:     F   \n";
+					m_information_text.Text += "  4:     F\\ \n";
+					m_information_text.Text += "  5:     R   \n";
+					m_information_text.Text += "  6:     R\\ \n";
+					m_information_text.Text += "  7:     0V  \n";
+					m_information_text.Text += "  8:         \n";
+					m_information_text.Text += "  9:         \n";
+					m_information_text.Text += "\n";
+					m_information_text.Text += Properties.Resources.SK2Pins + "\n";
+					m_information_text.Text += Properties.Resources.Underline + "\n";
 					m_information_text.Text += "  1:     F   \n";
 					m_information_text.Text += "  2:     F\\ \n";
 					m_information_text.Text += "  3:     R   \n";

@@ -1045,7 +1045,7 @@ namespace References
 
             // 13.10 is checked first, then 4.11, then 1.14. A non-zero 13.10 selects PulseFollower
             // whatever the other two hold. The velocity finalisers write 13.10 = 0 and 4.11 = 0,
-            // and FinalisePulseFollower writes 1 or 3.
+            // FinaliseTorque 13.10 = 0 and 4.11 = 1, and FinalisePulseFollower writes 1 or 3.
             int unidirectional_unipolar = 0;
             Read(13, 10, ref unidirectional_unipolar);
             if(unidirectional_unipolar == 0)
@@ -1488,7 +1488,9 @@ namespace References
                         break;
                 }
 
-                // Writing 1 to 4.11 is what InitialiseMode later reads back as Torque mode.
+                // Writing 1 to 4.11 is what InitialiseMode later reads back as Torque mode, once
+                // 13.10 is 0.
+                Write(13, 10, 0);       // unidirectional unipolar
                 Write(4, 11, 1);        // torque ref stator - analogue
                 Write(10, 38, 100);     // LCD speed 4 automatic (value 100 )
             }

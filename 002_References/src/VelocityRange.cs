@@ -217,9 +217,11 @@ namespace References
 			}
 			else
 			{
-				// Zero lies in both the bipolar and unipolar ranges, so the value stays valid
-				// while the limits change.
-				m_minimum_velocity_numericUpDown.Value = new decimal(0);
+				// A negative minimum left by bipolar mode becomes zero, which lies in both the
+				// bipolar and unipolar ranges, so the value stays valid while the limits change.
+				// A unipolar minimum, as when MaximumVelocity reapplies the limits, is kept.
+				if (m_minimum_velocity_numericUpDown.Value < 0)
+					m_minimum_velocity_numericUpDown.Value = new decimal(0);
 				m_minimum_velocity_numericUpDown.Maximum = m_maximum_velocity_numericUpDown.Maximum;
 				m_minimum_velocity_numericUpDown.Minimum = new decimal(0);
 			}
@@ -285,10 +287,13 @@ namespace References
 			set 
 			{
 				// The value also becomes the new upper limit. Raising the limit first keeps the
-				// new value in range.
+				// new value in range, and in bipolar mode lowering the minimum's limit keeps the
+				// mirrored minimum in range.
 				if (value > m_maximum_velocity_numericUpDown.Maximum)
 				{
 					m_maximum_velocity_numericUpDown.Maximum = value;
+					if (m_bipolar_checkBox.Checked)
+						m_minimum_velocity_numericUpDown.Minimum = -value;
 					m_maximum_velocity_numericUpDown.Value = value;
 				}
 				else
