@@ -260,7 +260,7 @@ namespace References
                 // The maximum must exceed the minimum by at least 0.1, one step of the one-decimal
                 // controls. Equal or reversed values, such as 100.0 and 100.0, give a difference
                 // below 0.1 and fail.
-                double difference = System.Convert.ToDouble( MaxRangeVelocity ) - System.Convert.ToDouble( MinRangeVelocity );
+                double difference = System.Convert.ToDouble( MaxRangeVelocity - MinRangeVelocity );
 
                 if ( difference < 0.1)
                 {

@@ -310,9 +310,9 @@ namespace References
            get
            {
 
-               // Accepts any count from 1 to 8 inclusive; zero, negative or larger counts are
+               // Accepts the counts that have an input table: 1, 2, 4 and 8; any other count is
                // invalid.
-               if ((no_of_presets <= 0)||(no_of_presets > 8))
+               if ((no_of_presets != 1)&&(no_of_presets != 2)&&(no_of_presets != 4)&&(no_of_presets != 8))
                {
                    return false;
                }

@@ -49,10 +49,10 @@ namespace References
 			string source     = "AlneVia - References";
 
 			try {
-				EventLog el = new EventLog( log_name, machine_name );
-				el.Source = source;
-				el.WriteEntry( message, type );
-				el.Close();
+				using (EventLog el = new EventLog( log_name, machine_name )) {
+					el.Source = source;
+					el.WriteEntry( message, type );
+				}
 			}
 			catch {
 			}
