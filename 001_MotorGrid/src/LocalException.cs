@@ -68,7 +68,6 @@ namespace MotorGrid
 				{
 					app_log.Source=evn_log;
 					app_log.WriteEntry(message, type);
-					app_log.Close();
 				}
 			}
 			catch

@@ -1070,18 +1070,19 @@ namespace MotorGrid
 					spnIrated.Minimum = (decimal)Min(5, 7);
 					spnIrated.Maximum = 1000;
 					// An out-of-range stored value is clamped on screen with a warning, and the
-					// scratch motor takes the clamped value, so OK saves what is shown.
+					// field's Leave handler gives the scratch motor the clamped value, so OK saves
+					// what is shown.
 					if ((decimal)mMotor.Icont < spnIrated.Minimum)
 					{
 						MessageBox.Show(MotorGrid.Properties.Resources.CurrentInc);
 						spnIrated.Value = spnIrated.Minimum;
-						mScratchMotor.Icont = (double)spnIrated.Value;
+						spnIrated_Leave(this, EventArgs.Empty);
 					}
 					else if ((decimal)mMotor.Icont > spnIrated.Maximum)
 					{
 						MessageBox.Show(MotorGrid.Properties.Resources.CurrentDec);
 						spnIrated.Value = spnIrated.Maximum;
-						mScratchMotor.Icont = (double)spnIrated.Value;
+						spnIrated_Leave(this, EventArgs.Empty);
 					}
 					else
 					{
@@ -1093,13 +1094,13 @@ namespace MotorGrid
 					{
 						MessageBox.Show(MotorGrid.Properties.Resources.RatedSpeedInc);
 						spnBaseSpeed.Value = spnBaseSpeed.Minimum;
-						mScratchMotor.BaseSpeed = (int)spnBaseSpeed.Value;
+						spnBaseSpeed_Leave(this, EventArgs.Empty);
 					}
 					else if (mMotor.BaseSpeed > spnBaseSpeed.Maximum)
 					{
 						MessageBox.Show(MotorGrid.Properties.Resources.RatedSpeedDec);
 						spnBaseSpeed.Value = spnBaseSpeed.Maximum;
-						mScratchMotor.BaseSpeed = (int)spnBaseSpeed.Value;
+						spnBaseSpeed_Leave(this, EventArgs.Empty);
 					}
 					else
 					{
@@ -1112,13 +1113,13 @@ namespace MotorGrid
 					{
 						MessageBox.Show(MotorGrid.Properties.Resources.RatedVoltageInc);
 						spnBaseVolts.Value = spnBaseVolts.Minimum;
-						mScratchMotor.BaseVolts = (int)spnBaseVolts.Value;
+						spnBaseVolts_Leave(this, EventArgs.Empty);
 					}
 					else if (mMotor.BaseVolts > spnBaseVolts.Maximum)
 					{
 						MessageBox.Show(MotorGrid.Properties.Resources.RatedVoltageDec);
 						spnBaseVolts.Value = spnBaseVolts.Maximum;
-						mScratchMotor.BaseVolts = (int)spnBaseVolts.Value;
+						spnBaseVolts_Leave(this, EventArgs.Empty);
 					}
 					else
 					{
@@ -1132,13 +1133,13 @@ namespace MotorGrid
 					{
 						MessageBox.Show(MotorGrid.Properties.Resources.NumPolesInc);
 						spnPoles.Value = spnPoles.Minimum;
-						mScratchMotor.Poles = (int)spnPoles.Value;
+						spnPoles_Leave(this, EventArgs.Empty);
 					}
 					else if (mMotor.Poles > spnPoles.Maximum)
 					{
 						MessageBox.Show(MotorGrid.Properties.Resources.NumPolesDec);
 						spnPoles.Value = spnPoles.Maximum;
-						mScratchMotor.Poles = (int)spnPoles.Value;
+						spnPoles_Leave(this, EventArgs.Empty);
 					}
 					else
 					{
@@ -1150,13 +1151,13 @@ namespace MotorGrid
 					{
 						MessageBox.Show(MotorGrid.Properties.Resources.KtInc);
 						spnKt.Value = spnKt.Minimum;
-						mScratchMotor.Kt = (double)spnKt.Value;
+						spnKt_Leave(this, EventArgs.Empty);
 					}
 					else if ((decimal)mMotor.Kt > spnKt.Maximum)
 					{
 						MessageBox.Show(MotorGrid.Properties.Resources.KtDec);
 						spnKt.Value = spnKt.Maximum;
-						mScratchMotor.Kt = (double)spnKt.Value;
+						spnKt_Leave(this, EventArgs.Empty);
 					}
 					else
 					{
@@ -1168,13 +1169,13 @@ namespace MotorGrid
 					{
 						MessageBox.Show(MotorGrid.Properties.Resources.KeInc);
 						spnKe.Value = spnKe.Minimum;
-						mScratchMotor.Ke = (double)spnKe.Value;
+						spnKe_Leave(this, EventArgs.Empty);
 					}
 					else if ((decimal)mMotor.Ke > spnKe.Maximum)
 					{
 						MessageBox.Show(MotorGrid.Properties.Resources.KeDec);
 						spnKe.Value = spnKe.Maximum;
-						mScratchMotor.Ke = (double)spnKe.Value;
+						spnKe_Leave(this, EventArgs.Empty);
 					}
 					else
 					{
